@@ -1,0 +1,62 @@
+using System.Runtime.InteropServices;
+using HSUF.TCP.Core.Business.Model;
+using HSUF.TCP.Core.Extension;
+using HSUF.TCP.Core.Sdk;
+using OBLELIN.CrdtTrade.Sdk.Response;
+
+namespace OBLELIN.CrdtTrade.Sdk.Request
+{
+    /// <summary>
+    /// F10706  合约展期请求   
+    /// </summary>
+    public struct F10706_Request : ITcpRequest<F10706_Response>
+    {
+        /// <summary>
+        /// 消息头
+        /// </summary>
+        public TcpMsgHeader header;
+
+        /// <summary>
+        /// 交易平台操作员所属营业部
+        /// </summary>
+        public int OpBranchNo; //int OpBranchNo
+
+        /// <summary>
+        /// 交易平台操作员代码
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 0x00000013)]
+        public string OperatorNo;
+
+        /// <summary>
+        /// 资金账户
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 0x00000013)]
+        public string FundAccount;
+
+        /// <summary>
+        /// 合约编号
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 0x000007D1)]
+        public string CompactId;
+
+        /// <summary>
+        /// 业务种类
+        /// </summary>
+        public int ActionIn;
+
+        /// <summary>
+        /// 可展期的期限
+        /// </summary>
+        public int CompactPostponeTerm;
+
+        /// <summary>
+        /// 合约展期审批状态
+        /// </summary>
+        public char CompactPostponeStatus;
+
+        /// <summary>
+        /// 序号
+        /// </summary>
+        public int SerialNo;
+    }
+}

@@ -1,0 +1,37 @@
+using System.Runtime.InteropServices;
+using HSUF.TCP.Core.Business.Model;
+using HSUF.TCP.Core.Extension;
+using HSUF.TCP.Core.Sdk;
+
+using OBLELIN.CrdtTrade.Sdk.Response;
+
+namespace OBLELIN.CrdtTrade.Sdk.Request
+{
+    /// <summary>
+    /// F10707  客户资产账户信用额度
+    /// </summary>
+	public struct F10707_Request : ITcpRequest<F10707_Response>
+    {
+        /// <summary>
+        /// 消息头
+        /// </summary>
+        public TcpMsgHeader header;
+
+        /// <summary>
+        /// 上下文ID
+        /// </summary>
+        /// <remarks>信用交易、融资融券增加（字符型）</remarks>
+        public BizReqHeader BizReq;
+
+        /// <summary>
+        /// 资金账户
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 0x0013)]
+        public string FundAccount;
+
+        /// <summary>
+        /// INT 请求记录数,为0表示查询全部
+        /// </summary>
+        public int TotalAction;
+    }
+}
