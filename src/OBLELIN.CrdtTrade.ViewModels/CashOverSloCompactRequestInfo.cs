@@ -1,5 +1,4 @@
 using HSUCF.WPF.Core;
-using HSUCF.WPF.Core.Helpers;
 using OBLELIN.CrdtTrade.Models;
 
 namespace OBLELIN.CrdtTrade.ViewModels

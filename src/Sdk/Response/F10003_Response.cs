@@ -63,7 +63,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
             {
                 Sysconfig item = (Sysconfig)Marshal.PtrToStructure((System.IntPtr)pConfigXXXListBuffer, typeof(Sysconfig));
                 listSysconfig.Add(item);
-                pConfigXXXListBuffer = new IntPtr(pConfigXXXListBuffer.ToInt32() + Marshal.SizeOf(typeof(Sysconfig)));
+                pConfigXXXListBuffer = new IntPtr(pConfigXXXListBuffer.ToInt64() + Marshal.SizeOf(typeof(Sysconfig)));
             }
             Marshal.FreeHGlobal(currentPtr);
             return listSysconfig;

@@ -50,7 +50,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
             for (int i = 0; i < count; i++)
             {
                 info = (COblelinCompactApplyRsp)Marshal.PtrToStructure((System.IntPtr)pConfigXXXListBuffer, typeof(COblelinCompactApplyRsp));
-                pConfigXXXListBuffer = new IntPtr(pConfigXXXListBuffer.ToInt32() + Marshal.SizeOf(typeof(COblelinCompactApplyRsp)));
+                pConfigXXXListBuffer = new IntPtr(pConfigXXXListBuffer.ToInt64() + Marshal.SizeOf(typeof(COblelinCompactApplyRsp)));
             }
             Marshal.FreeHGlobal(currentPtr);
             return info;

@@ -76,7 +76,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
             {
                 COblelinTradeFundRealQueryRsp item = (COblelinTradeFundRealQueryRsp)Marshal.PtrToStructure((System.IntPtr)pConfigXXXListBuffer, typeof(COblelinTradeFundRealQueryRsp));
                 listRsp.Add(item);
-                pConfigXXXListBuffer = new IntPtr(pConfigXXXListBuffer.ToInt32() + Marshal.SizeOf(typeof(COblelinTradeFundRealQueryRsp)));
+                pConfigXXXListBuffer = new IntPtr(pConfigXXXListBuffer.ToInt64() + Marshal.SizeOf(typeof(COblelinTradeFundRealQueryRsp)));
             }
             Marshal.FreeHGlobal(currentPtr);
             return listRsp;

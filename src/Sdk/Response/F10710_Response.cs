@@ -72,7 +72,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
             {
                 CCompactApplyQueryRsp item = (CCompactApplyQueryRsp)Marshal.PtrToStructure((System.IntPtr)pConfigXXXListBuffer, typeof(CCompactApplyQueryRsp));
                 listRsp.Add(item);
-                pConfigXXXListBuffer = new IntPtr(pConfigXXXListBuffer.ToInt32() + Marshal.SizeOf(typeof(CCompactApplyQueryRsp)));
+                pConfigXXXListBuffer = new IntPtr(pConfigXXXListBuffer.ToInt64() + Marshal.SizeOf(typeof(CCompactApplyQueryRsp)));
             }
             Marshal.FreeHGlobal(currentPtr);
             return listRsp;

@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
-using HSUF.Coder;
 using HSUF.TCP.Core;
 
 namespace OBLELIN.CrdtTrade.Models

@@ -12,7 +12,6 @@ using OBLELIN.CrdtTrade.Sdk.Response;
 using OBLELIN.CrdtTrade.Sdk.Model;
 using HSUF.Framework;
 using HSUF.Framework.Models;
-using HSUF.Utility;
 using HSUCF.WPF.Core;
 using OBLELIN.Domain.Models;
 using OBLELIN.Domain.Services;

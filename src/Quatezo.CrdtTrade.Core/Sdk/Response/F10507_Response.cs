@@ -57,7 +57,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
             {
                 CFundAccountData model = (CFundAccountData)Marshal.PtrToStructure(buffer, typeof(CFundAccountData));
                 modelList.Add(model);
-                buffer = new IntPtr(buffer.ToInt32() + Marshal.SizeOf(typeof(CFundAccountData)));
+                buffer = new IntPtr(buffer.ToInt64() + Marshal.SizeOf(typeof(CFundAccountData)));
             }
             Marshal.FreeHGlobal(buffer1);
             return modelList;

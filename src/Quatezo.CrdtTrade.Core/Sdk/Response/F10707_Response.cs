@@ -67,7 +67,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
             {
                 CCrdtSurplusQryRsp model = (CCrdtSurplusQryRsp)Marshal.PtrToStructure(buffer, typeof(CCrdtSurplusQryRsp));
                 modelList.Add(model);
-                buffer = new IntPtr(buffer.ToInt32() + Marshal.SizeOf(typeof(CCrdtSurplusQryRsp)));
+                buffer = new IntPtr(buffer.ToInt64() + Marshal.SizeOf(typeof(CCrdtSurplusQryRsp)));
             }
             Marshal.FreeHGlobal(buffer1);
             return modelList;

@@ -68,7 +68,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
             {
                 COblelinCompactQueryRsp model = (COblelinCompactQueryRsp)Marshal.PtrToStructure(buffer, typeof(COblelinCompactQueryRsp));
                 modelList.Add(model);
-                buffer = new IntPtr(buffer.ToInt32() + Marshal.SizeOf(typeof(COblelinCompactQueryRsp)));
+                buffer = new IntPtr(buffer.ToInt64() + Marshal.SizeOf(typeof(COblelinCompactQueryRsp)));
             }
             Marshal.FreeHGlobal(buffer1);
             return modelList;

@@ -59,7 +59,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
             {
                 CrdtEntrustData model = (CrdtEntrustData)Marshal.PtrToStructure(buffer, typeof(CrdtEntrustData));
                 modelList.Add(model);
-                buffer = new IntPtr(buffer.ToInt32() + Marshal.SizeOf(typeof(CrdtEntrustData)));
+                buffer = new IntPtr(buffer.ToInt64() + Marshal.SizeOf(typeof(CrdtEntrustData)));
             }
             Marshal.FreeHGlobal(buffer1);
             return modelList;

@@ -67,7 +67,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
             {
                 COblelinQryCompactRsq model = (COblelinQryCompactRsq)Marshal.PtrToStructure(buffer, typeof(COblelinQryCompactRsq));
                 modelList.Add(model);
-                buffer = new IntPtr(buffer.ToInt32() + Marshal.SizeOf(typeof(COblelinQryCompactRsq)));
+                buffer = new IntPtr(buffer.ToInt64() + Marshal.SizeOf(typeof(COblelinQryCompactRsq)));
             }
             Marshal.FreeHGlobal(buffer1);
             return modelList;

@@ -67,7 +67,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
             {
                 COblelinQrySurStockRsq model = (COblelinQrySurStockRsq)Marshal.PtrToStructure(buffer, typeof(COblelinQrySurStockRsq));
                 modelList.Add(model);
-                buffer = new IntPtr(buffer.ToInt32() + Marshal.SizeOf(typeof(COblelinQrySurStockRsq)));
+                buffer = new IntPtr(buffer.ToInt64() + Marshal.SizeOf(typeof(COblelinQrySurStockRsq)));
             }
             Marshal.FreeHGlobal(buffer1);
             return modelList;

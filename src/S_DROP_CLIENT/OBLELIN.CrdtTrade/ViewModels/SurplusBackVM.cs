@@ -3,7 +3,6 @@ using HSUCF.WPF.Core;
 using HSUF.Framework;
 using HSUF.Framework.Core.Plugin;
 using HSUF.Framework.Models;
-using HSUF.Framework.Models.LocalStorage;
 using HSUF.TCP.Core.Business.Model;
 using HSUF.TCP.Core.Utility;
 using System;

@@ -1,6 +1,4 @@
 using System;
-using HSUF.ModelLayerBase;
-using HSUF.ModelLayerBase.Interface;
 
 namespace OBLELIN.CrdtTrade.Models
 {

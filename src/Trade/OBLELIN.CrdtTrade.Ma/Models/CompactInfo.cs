@@ -1,5 +1,3 @@
-using HSUF.ModelLayerBase;
-using HSUF.ModelLayerBase.Interface;
 
 namespace OBLELIN.CrdtTrade.Models
 {

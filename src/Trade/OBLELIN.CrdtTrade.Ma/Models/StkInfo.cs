@@ -1,6 +1,5 @@
 using System;
 
-using HSUF.Coder;
 namespace OBLELIN.CrdtTrade.Models {
     public class StkInfo {
         public string StockCode { get; set; }

@@ -4,8 +4,6 @@ using HSUF.Framework;
 using HSUF.Framework.Core.Plugin;
 using HSUF.Framework.Models;
 using HSUF.TCP.Core.Business.Model;
-using HSUF.Wpf.Core.Models.Cmd;
-using HSUF.Wpf.Core.ViewModels;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -1,5 +1,4 @@
 using System.Windows;
-using System.Windows.Controls;
 using HSUF.TCP.Core.Business.Model;
 
 namespace OBLELIN.CrdtTrade.Common.Sdk.Model

@@ -98,7 +98,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Response
             {
                 CrdtSessionData info = (CrdtSessionData)Marshal.PtrToStructure(ptr1, typeof(CrdtSessionData));
                 list.Add(info);
-                ptr1 = new IntPtr(ptr1.ToInt32() + Marshal.SizeOf(typeof(CrdtSessionData)));
+                ptr1 = new IntPtr(ptr1.ToInt64() + Marshal.SizeOf(typeof(CrdtSessionData)));
             }
             Marshal.FreeHGlobal(ptr2);
             return list;

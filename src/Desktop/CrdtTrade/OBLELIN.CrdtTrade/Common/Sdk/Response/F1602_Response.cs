@@ -1,4 +1,3 @@
-using HSUF.TCP.Core.USTPDataAccess;
 using HSUF.TCP.Core.Business.Model;
 using HSUF.TCP.Core.Sdk;
 using HSUF.TCP.Core.Utility;
