@@ -104,12 +104,12 @@ namespace OBLELIN.CrdtTrade.Tests
             }).InfoList, r => r.RowCount);
         }
 
-        public static List<CrdtEntrustData> Entrusts(string fundAccount, string entrustProp, char entrustBs)
+        public static List<CrdtEntrustData> Entrusts(string fundAccount, string entrustProp, char entrustBs, char entrustType = '9')
         {
             return AllPages((action, index) => Run(_Context.CmdManger.QueryCrdtSingleClientEntrustCommand, new F11205_Request
             {
                 header = Head(11205), BizReq = Page(index), FundAccount = fundAccount, EntrustProp = entrustProp, EntrustBs = entrustBs,
-                EntrustStatus = '!', ExhcnageType = "!", EntrustType = '9', EntrustStatusStr = string.Empty, OfferTypeIndex = -1, TotalAction = action
+                EntrustStatus = '!', ExhcnageType = "!", EntrustType = entrustType, EntrustStatusStr = string.Empty, OfferTypeIndex = -1, TotalAction = action
             }).InfoList, r => r.RowCount);
         }
     }

@@ -217,7 +217,7 @@ namespace OBLELIN.CrdtTrade.Tests
         [Fact]
         public void ModUnusualEntrust_ConfirmsFillsAndWritesBack()
         {
-            var entrusts = Entrusts("T7", "!", '!');
+            var entrusts = Entrusts("T7", "!", '!', '!');
             Assert.Equal(3, entrusts.Count);
             var first = entrusts[0];
 
@@ -227,7 +227,7 @@ namespace OBLELIN.CrdtTrade.Tests
                 ExchangeType = first.ExchangeType, StockCode = first.StockCode, EntrustProp = first.EntrustProp, ConfirmNum = 100, ReportAmount = 100,
                 ReportPrice = 10000, ManualMode = '1', OperatorNo = HsufContext.CurrOpeartor.OperatorNo, OpBranchNo = HsufContext.CurrOpeartor.OperatorBranch
             }).IsError);
-            Assert.Equal('2', Entrusts("T7", "!", '!')[0].EntrustStatus);
+            Assert.Equal('2', Entrusts("T7", "!", '!', '!')[0].EntrustStatus);
 
             Assert.False(Run(_Context.CmdManger.CrdtOfferDealCommand, new F8056_Request
             {
@@ -235,7 +235,7 @@ namespace OBLELIN.CrdtTrade.Tests
                 StockCode = first.StockCode, EntrustProp = first.EntrustProp, BusinessNum = 40, BusinessPrice = 10500, BusinessAmount = 420000,
                 OperatorNo = HsufContext.CurrOpeartor.OperatorNo, OpBranchNo = HsufContext.CurrOpeartor.OperatorBranch
             }).IsError);
-            var filled = Entrusts("T7", "!", '!')[0];
+            var filled = Entrusts("T7", "!", '!', '!')[0];
             Assert.Equal(('7', 40L, 10.5, 420.0), (filled.EntrustStatus, filled.BusinessAmount, filled.BusinessPrice, filled.BusinessBalance));
 
             var second = entrusts[1];
@@ -245,7 +245,7 @@ namespace OBLELIN.CrdtTrade.Tests
                 EntrustProp = second.EntrustProp, WriteBackStatus = '9',
                 OperatorNo = HsufContext.CurrOpeartor.OperatorNo, OpBranchNo = HsufContext.CurrOpeartor.OperatorBranch
             }).IsError);
-            Assert.Equal('9', Entrusts("T7", "!", '!')[1].EntrustStatus);
+            Assert.Equal('9', Entrusts("T7", "!", '!', '!')[1].EntrustStatus);
         }
     }
 }

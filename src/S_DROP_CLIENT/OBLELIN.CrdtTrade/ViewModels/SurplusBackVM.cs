@@ -4,6 +4,7 @@ using HSUF.Framework;
 using HSUF.Framework.Core.Plugin;
 using HSUF.Framework.Models;
 using HSUF.TCP.Core.Business.Model;
+using HSUF.TCP.Core.Extension;
 using HSUF.TCP.Core.Utility;
 using System;
 using System.Collections.ObjectModel;
