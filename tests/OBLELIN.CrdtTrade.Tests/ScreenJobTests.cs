@@ -149,7 +149,7 @@ namespace OBLELIN.CrdtTrade.Tests
         }
 
         /// <summary>SurplusBackVM's own-socket exchange: one message out, one Receive of up to 1024 bytes back</summary>
-        private static TcpMsgHeader Exchange(byte[] request, long token = 0)
+        private static TcpMsgHeader Exchange(byte[] request)
         {
             var bytes = new byte[1024];
             ConnectHelper.TcpClient.Send(request);
