@@ -14,5 +14,29 @@ namespace OBLELIN.CrdtTrade.Views
 
             this.SetUfcViewModel<ViewModels.CashOverSloCompactVM>();
 		}
+
+        /// <summary>
+        /// 选择负债类型后按类型过滤负债
+        /// </summary>
+        private void DebitType_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ((ViewModels.CashOverSloCompactVM)DataContext).FilterByTypeCommand.Execute(null);
+        }
+
+        /// <summary>
+        /// 选择证券后按股票过滤
+        /// </summary>
+        private void Stock_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ((ViewModels.CashOverSloCompactVM)DataContext).ConfirmStkCommand.Execute(null);
+        }
+
+        /// <summary>
+        /// 选择了结方式后设置归还金额、归还数量的可见性
+        /// </summary>
+        private void PayoffType_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ((ViewModels.CashOverSloCompactVM)DataContext).PayoffTypeCommand.Execute(null);
+        }
 	}
 }

@@ -14,5 +14,13 @@ namespace OBLELIN.CrdtTrade.Views
 
             this.SetUfcViewModel<ViewModels.SurplusBackVM>();
 		}
+
+        /// <summary>
+        /// 勾选由模板列的复选框完成，不再生成 IsChecked 列
+        /// </summary>
+        private void Grid_AutoGeneratingColumn(object sender, DataGridAutoGeneratingColumnEventArgs e)
+        {
+            e.Cancel = e.PropertyName == "IsChecked";
+        }
 	}
 }
