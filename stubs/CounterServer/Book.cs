@@ -16,6 +16,8 @@ namespace CounterServer
         public List<CCrdtSurplusQryRsp> Surplus = new List<CCrdtSurplusQryRsp>();
         public List<CCompactApplyQueryRsp> Applications = new List<CCompactApplyQueryRsp>();
         public List<CrdtEntrustData> Entrusts = new List<CrdtEntrustData>();
+        /// <summary>余券划转委托的现金组：委托号 → 现金组编号（撤单时退回该余券记录）</summary>
+        public Dictionary<int, int> TransferCashgroups = new Dictionary<int, int>();
     }
 
     public class Book

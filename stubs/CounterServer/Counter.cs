@@ -234,7 +234,18 @@ namespace CounterServer
         private byte[] TransferSurplus(TcpMsgHeader head, F10701_Request req)
         {
             Account account = book.Find(req.FundAccount);
-            ShrinkSurplus(account, account.Surplus.FindIndex(s => s.ExchangeType == req.ExchangeType && s.StockCode == req.StockCode && s.CashgroupNo == req.CashgroupNo), req.SurplusAmount);
+            ShrinkSurplus(account, SurplusIndex(account, req.ExchangeType, req.StockCode, req.CashgroupNo), req.SurplusAmount);
+            var entrusts = book.Accounts.SelectMany(a => a.Entrusts).ToList();
+            var entrust = new CrdtEntrustData
+            {
+                EntrustNo = entrusts.Select(e => e.EntrustNo).DefaultIfEmpty().Max() + 1,
+                RecordNo = entrusts.Select(e => e.RecordNo).DefaultIfEmpty().Max() + 1,
+                EntrustProp = "R3", EntrustBs = '1', EntrustType = '9', EntrustStatus = '2', EntrustAmount = req.SurplusAmount,
+                ExchangeType = req.ExchangeType, StockCode = req.StockCode, SessionNo = 1, OperatorNo = req.OperatorNo, OpBranchNo = req.OpBranchNo,
+                CurrTime = uint.Parse(DateTime.Now.ToString("HHmmssfff"))
+            };
+            account.Entrusts.Add(entrust);
+            account.TransferCashgroups[entrust.EntrustNo] = req.CashgroupNo;
             return Success(head);
         }
 
@@ -244,6 +255,11 @@ namespace CounterServer
             long quantity = Quantity(req.ActionIn, req.EntrustBalance, req.EntrustPrice, req.EntrustAmount);
             ShrinkSurplus(account, account.Surplus.FindIndex(s => s.CashgroupNo == req.CashgroupNo && s.StockCode == req.StockCode), quantity);
             return Success(head);
+        }
+
+        private static int SurplusIndex(Account account, string exchangeType, string stockCode, int cashgroupNo)
+        {
+            return account.Surplus.FindIndex(s => s.ExchangeType == exchangeType && s.StockCode == stockCode && s.CashgroupNo == cashgroupNo);
         }
 
         private static void ShrinkSurplus(Account account, int index, long quantity)
@@ -306,16 +322,42 @@ namespace CounterServer
         {
             Account account = book.Find(req.FundAccount);
             int[] indexes = Ids(req.CompactId).Select(id => CompactIndex(account, id)).ToArray();
-            foreach (int i in indexes)
+            // 先在副本上结息，资金不足时账本不变
+            var settled = indexes.Select(i => account.Compacts[i]).ToArray();
+            for (int k = 0; k < settled.Length; k++)
             {
-                ref COblelinCompactQueryRsp c = ref CollectionsMarshal.AsSpan(account.Compacts)[i];
-                c.RepaidInterest += c.RealCompactInterest;
-                c.RealCompactInterest = 0;
+                ref COblelinCompactQueryRsp c = ref settled[k];
+                double interest = c.CompactIntegral * c.YearRate / 360;
                 c.CompactIntegral = 0;
                 if (req.CrdtInterestType == '1')
                 {
+                    interest += c.FineIntegral * c.FineRate / 360;
                     c.FineIntegral = 0;
                 }
+                c.RealCompactInterest += interest;
+                c.CompactInterest += interest;
+                if (req.CrdtRateresetFlag == '2')
+                {
+                    c.FineRate = req.FineRate;
+                }
+            }
+            if (req.CrdtInterestMode == '1')
+            {
+                double repaid = settled.Sum(c => c.RealCompactInterest);
+                if (repaid > account.Balance.EnableBalance)
+                {
+                    throw new CounterException(2008, "可用资金不足以偿还利息" + repaid);
+                }
+                account.Balance.EnableBalance -= repaid;
+                for (int k = 0; k < settled.Length; k++)
+                {
+                    settled[k].RepaidInterest += settled[k].RealCompactInterest;
+                    settled[k].RealCompactInterest = 0;
+                }
+            }
+            for (int k = 0; k < settled.Length; k++)
+            {
+                account.Compacts[indexes[k]] = settled[k];
             }
             return Success(head);
         }
@@ -355,8 +397,17 @@ namespace CounterServer
             var rsp = new COblelinCompactApplyRsp { TcpMsgHead = head, ErrorLog = "" };
             if (req.ActionIn == 1)
             {
+                // 客户申请：界面所列的合约（状态非 3/5，展期状态非 1/2/4）都置为已申请
+                Span<COblelinCompactQueryRsp> compacts = CollectionsMarshal.AsSpan(account.Compacts);
+                for (int i = 0; i < compacts.Length; i++)
+                {
+                    if (!"35".Contains(compacts[i].CompactStatus) && !"124".Contains(compacts[i].CompactPostponeStatus))
+                    {
+                        compacts[i].CompactPostponeStatus = '1';
+                        rsp.SuccessCount++;
+                    }
+                }
                 account.Applications.Add(NewApplication(account, "!"));
-                rsp.SuccessCount = 1;
                 rsp.ErrorLog = "成功";
             }
             else
@@ -398,6 +449,10 @@ namespace CounterServer
             {
                 throw new CounterException(2007, "展期申请不存在");
             }
+            if (apps.Any(i => account.Applications[i].CompactApplyStatus != '1'))
+            {
+                throw new CounterException(2009, "展期申请不是待审批状态");
+            }
             int days = req.CompactPostponeStatus == '2' ? req.CompactPostponeTerm : 0;
             foreach (int i in apps)
             {
@@ -405,12 +460,15 @@ namespace CounterServer
                 app.CompactApplyStatus = req.CompactPostponeStatus;
                 app.RetEndDate = AddDays(app.RetEndDate, days);
                 string compactId = app.CompactId;
-                int c = account.Compacts.FindIndex(x => x.CompactID == compactId);
-                if (c >= 0)
+                // 客户申请（"!"）作用于该账户所有已申请展期的合约
+                Span<COblelinCompactQueryRsp> compacts = CollectionsMarshal.AsSpan(account.Compacts);
+                for (int c = 0; c < compacts.Length; c++)
                 {
-                    ref COblelinCompactQueryRsp compact = ref CollectionsMarshal.AsSpan(account.Compacts)[c];
-                    compact.CompactPostponeStatus = req.CompactPostponeStatus;
-                    compact.RetEndDate = AddDays(compact.RetEndDate, days);
+                    if (compactId == "!" ? compacts[c].CompactPostponeStatus == '1' : compacts[c].CompactID == compactId)
+                    {
+                        compacts[c].CompactPostponeStatus = req.CompactPostponeStatus;
+                        compacts[c].RetEndDate = AddDays(compacts[c].RetEndDate, days);
+                    }
                 }
             }
             return Success(head);
@@ -458,10 +516,23 @@ namespace CounterServer
 
         private byte[] Withdraw(TcpMsgHeader head, F1602_Request req)
         {
-            ref CrdtEntrustData entrust = ref Entrust(book.Find(req.Data.AccountID), e => e.EntrustNo.ToString() == req.Data.BrokerOrderID);
+            Account account = book.Find(req.Data.AccountID);
+            ref CrdtEntrustData entrust = ref Entrust(account, e => e.EntrustNo.ToString() == req.Data.BrokerOrderID);
             CheckNotFinished(entrust);
+            long rest = entrust.EntrustAmount - entrust.BusinessAmount;
+            if (entrust.EntrustProp == "R3")
+            {
+                // 余券划转委托撤单：未成交部分退回原余券记录
+                account.TransferCashgroups.TryGetValue(entrust.EntrustNo, out int cashgroupNo);
+                int index = SurplusIndex(account, entrust.ExchangeType, entrust.StockCode, cashgroupNo);
+                if (index < 0)
+                {
+                    throw new CounterException(2002, "余券记录不存在");
+                }
+                CollectionsMarshal.AsSpan(account.Surplus)[index].SurplusAmount += rest;
+            }
             entrust.EntrustStatus = '6';
-            entrust.WithdrawAmount = entrust.EntrustAmount - entrust.BusinessAmount;
+            entrust.WithdrawAmount = rest;
             return Success(head);
         }
 
@@ -476,13 +547,18 @@ namespace CounterServer
         private byte[] Deal(TcpMsgHeader head, F8056_Request req)
         {
             ref CrdtEntrustData entrust = ref Entrust(book.Find(req.FundAccount), e => e.RecordNo == req.RecordNo);
+            CheckNotFinished(entrust);
+            if (req.BusinessNum <= 0)
+            {
+                throw new CounterException(3004, "成交数量必须大于0");
+            }
             if (req.BusinessNum > entrust.EntrustAmount - entrust.BusinessAmount)
             {
                 throw new CounterException(3003, "成交数量超过未成交数量" + (entrust.EntrustAmount - entrust.BusinessAmount));
             }
             entrust.BusinessAmount += req.BusinessNum;
-            entrust.BusinessPrice = req.BusinessPrice / 1000.0;
-            entrust.BusinessBalance = req.BusinessAmount / 1000.0;
+            entrust.BusinessBalance += req.BusinessAmount / 1000.0;
+            entrust.BusinessPrice = entrust.BusinessBalance / entrust.BusinessAmount;
             entrust.EntrustStatus = entrust.BusinessAmount == entrust.EntrustAmount ? '8' : '7';
             return Success(head);
         }

@@ -79,28 +79,39 @@ namespace OBLELIN.CrdtTrade.Tests
         }
 
         [Fact]
-        public void ClientInterestPay_MovesInterestToRepaid()
+        public void ClientInterestPay_SettleOnlyLeavesInterestOwedSettleAndRepayTakesCash()
         {
             Assert.Equal(3, Compacts("T3").Count);
-
-            var rsp = Run(_Context.CmdManger.F10704InfoCommand, new F10704_Request
+            var pay = new F10704_Request
             {
-                header = Head(10704), FundAccount = "T3", CompactId = ",I1,I2,", CrdtInterestMode = '0', CrdtRateresetFlag = '0',
-                CrdtInterestType = '0', FineRate = 0,
+                header = Head(10704), FundAccount = "T3", CompactId = ",I1,", CrdtInterestMode = '0', CrdtRateresetFlag = '2',
+                CrdtInterestType = '1', FineRate = 0.12,
                 OperatorNo = HsufContext.CurrOpeartor.OperatorNo, OpBranchNo = HsufContext.CurrOpeartor.OperatorBranch
-            });
+            };
+            Assert.False(Run(_Context.CmdManger.F10704InfoCommand, pay).IsError);
 
-            Assert.False(rsp.IsError, rsp.ErrorMessage);
+            // 仅结息不偿还: 36000 × 0.08 / 360 + 3600 × 0.1 / 360 = 9 more owed, no cash taken
+            var i1 = Compacts("T3").Single(c => c.CompactID == "I1");
+            Assert.Equal((21.5, 21.5, 0.0, 0.0, 0.0, 0.12), (i1.RealCompactInterest, i1.CompactInterest, i1.RepaidInterest, i1.CompactIntegral, i1.FineIntegral, i1.FineRate));
+            Assert.Equal(20000, EnableBalance("T3"));
+
+            pay.CompactId = ",I2,";
+            pay.CrdtInterestMode = '1';
+            pay.CrdtRateresetFlag = '0';
+            pay.CrdtInterestType = '0';
+            Assert.False(Run(_Context.CmdManger.F10704InfoCommand, pay).IsError);
+
+            // 结息且偿还: 7.5 + 8 repaid from cash, the fine integral left alone
             var after = Compacts("T3").ToDictionary(c => c.CompactID);
-            Assert.Equal((0.0, 12.5, 0.0, 300.0), (after["I1"].RealCompactInterest, after["I1"].RepaidInterest, after["I1"].CompactIntegral, after["I1"].FineIntegral));
-            Assert.Equal((0.0, 7.5), (after["I2"].RealCompactInterest, after["I2"].RepaidInterest));
+            Assert.Equal((0.0, 15.5, 200.0), (after["I2"].RealCompactInterest, after["I2"].RepaidInterest, after["I2"].FineIntegral));
+            Assert.Equal(20000 - 15.5, EnableBalance("T3"));
             Assert.Equal(3.0, after["I3"].RealCompactInterest);
         }
 
         [Fact]
         public void CompactPostponeApply_AppliesPerCompactAndPerCustomer()
         {
-            Assert.Equal(new[] { "A1" }, Compacts("T4", '\0', "3,5", "1,2,4").Select(c => c.CompactID));
+            Assert.Equal(new[] { "A1", "A4", "A5" }, Compacts("T4", '\0', "3,5", "1,2,4").Select(c => c.CompactID));
 
             var apply = new F10705_Request
             {
@@ -110,11 +121,14 @@ namespace OBLELIN.CrdtTrade.Tests
             var rsp = Run(_Context.CmdManger.F10705InfoCommand, apply).Info;
             Assert.Equal(1, rsp.SuccessCount);
             Assert.StartsWith("A2:", rsp.ErrorLog);
-            Assert.Empty(Compacts("T4", '\0', "3,5", "1,2,4"));
+            Assert.Equal(2, Compacts("T4", '\0', "3,5", "1,2,4").Count);
 
+            // 客户展期申请 covers every listed compact; the screen compares SuccessCount with their number
             apply.CompactId = ",";
             apply.ActionIn = 1;
-            Assert.Equal(1, Run(_Context.CmdManger.F10705InfoCommand, apply).Info.SuccessCount);
+            rsp = Run(_Context.CmdManger.F10705InfoCommand, apply).Info;
+            Assert.Equal((2, "成功"), (rsp.SuccessCount, rsp.ErrorLog));
+            Assert.Empty(Compacts("T4", '\0', "3,5", "1,2,4"));
             var applications = Run(_Context.CmdManger.F10710InfoCommand, new F10710_Request { header = Head(10710), BizReq = Page(1), FundAccount = "T4" }).InfoList;
             Assert.Equal(new[] { "A1", "!" }, applications.Select(a => a.CompactId));
         }
@@ -134,18 +148,30 @@ namespace OBLELIN.CrdtTrade.Tests
             Assert.Equal('1', unit.CharConfig);
 
             var query = new F10710_Request { header = Head(10710), BizReq = Page(1), FundAccount = "T5", StockCode = null, CompactApplyStatus = '\0', QueryMode = 0 };
-            Assert.Equal('1', Run(_Context.CmdManger.F10710InfoCommand, query).InfoList.Single().CompactApplyStatus);
+            Assert.Equal("11", string.Concat(Run(_Context.CmdManger.F10710InfoCommand, query).InfoList.Select(a => a.CompactApplyStatus)));
 
-            var rsp = Run(_Context.CmdManger.F10706InfoCommand, new F10706_Request
+            var pass = new F10706_Request
             {
                 header = Head(10706), FundAccount = "T5", CompactId = ",P1,", ActionIn = 0, CompactPostponeStatus = '2', CompactPostponeTerm = 30,
                 SerialNo = 0, OperatorNo = HsufContext.CurrOpeartor.OperatorNo, OpBranchNo = HsufContext.CurrOpeartor.OperatorBranch
-            });
-
+            };
+            var rsp = Run(_Context.CmdManger.F10706InfoCommand, pass);
             Assert.False(rsp.IsError, rsp.ErrorMessage);
-            var passed = Run(_Context.CmdManger.F10710InfoCommand, query).InfoList.Single();
+            var passed = Run(_Context.CmdManger.F10710InfoCommand, query).InfoList.First();
             Assert.Equal(('2', 20270701u), (passed.CompactApplyStatus, passed.RetEndDate));
-            Assert.Equal(20270701u, Compacts("T5").Single().RetEndDate);
+
+            // the customer application ("!", by SerialNo) moves the compacts still applied for
+            pass.CompactId = "!";
+            pass.ActionIn = 1;
+            pass.SerialNo = 2;
+            Assert.False(Run(_Context.CmdManger.F10706InfoCommand, pass).IsError);
+            Assert.Equal(new[] { 20270701u, 20270531u }, Compacts("T5").Select(c => c.RetEndDate));
+
+            // the approved rows are listed again; passing one twice is refused
+            var again = Run(_Context.CmdManger.F10706InfoCommand, pass);
+            Assert.True(again.IsError);
+            Assert.NotEqual(0, again.ErrorNo);
+            Assert.Equal(20270531u, Compacts("T5").Last().RetEndDate);
         }
 
         /// <summary>SurplusBackVM's own-socket exchange: one message out, one Receive of up to 1024 bytes back</summary>
@@ -197,21 +223,25 @@ namespace OBLELIN.CrdtTrade.Tests
                 transfer.header = new TcpMsgHeader { uFuncNo = 10701, uMsgType = 0x01, uToken = token };
                 transfer.header.uMsgLen = transfer.EncryptionLength();
                 Exchange(transfer.CommonStructToBytes());
+                Assert.Equal(0, Surplus("T6").Single().SurplusAmount);
+                var made = Entrusts("T6", "R3", '1').Single(e => e.EntrustNo != 701);
+                Assert.Equal(('2', 300L, "600000", 1), (made.EntrustStatus, made.EntrustAmount, made.StockCode, made.SessionNo));
 
                 var cancel = new F1602_Request();
                 cancel.Head = new TcpMsgHeader { uFuncNo = 1602, uMsgType = 0x01, uToken = token };
                 cancel.Head.uMsgLen = cancel.EncryptionLength();
                 cancel.Data.OrderPartition = 5;
-                cancel.Data.SessionNo = transfers[0].SessionNo;
+                cancel.Data.SessionNo = made.SessionNo;
                 cancel.Data.AccountID = "T6";
-                cancel.Data.BrokerOrderID = transfers[0].EntrustNo.ToString();
+                cancel.Data.BrokerOrderID = made.EntrustNo.ToString();
                 cancel.Data.OrderRef = "0";
                 Exchange(cancel.CommonStructToBytes());
             }
 
-            Assert.Equal(0, Surplus("T6").Single().SurplusAmount);
-            var cancelled = Entrusts("T6", "R3", '1').Single();
-            Assert.Equal(('6', 100L), (cancelled.EntrustStatus, cancelled.WithdrawAmount));
+            // the part not filled goes back to the surplus
+            Assert.Equal(300, Surplus("T6").Single().SurplusAmount);
+            var cancelled = Entrusts("T6", "R3", '1').Single(e => e.EntrustNo != 701);
+            Assert.Equal(('6', 300L), (cancelled.EntrustStatus, cancelled.WithdrawAmount));
         }
 
         [Fact]
@@ -237,6 +267,16 @@ namespace OBLELIN.CrdtTrade.Tests
             }).IsError);
             var filled = Entrusts("T7", "!", '!', '!')[0];
             Assert.Equal(('7', 40L, 10.5, 420.0), (filled.EntrustStatus, filled.BusinessAmount, filled.BusinessPrice, filled.BusinessBalance));
+
+            // a second fill adds up: the balance is the sum, the price the average
+            Assert.False(Run(_Context.CmdManger.CrdtOfferDealCommand, new F8056_Request
+            {
+                header = Head(8056), RecordNo = first.RecordNo, FundAccount = "T7", OrderID = first.OrderId, ExchangeType = first.ExchangeType,
+                StockCode = first.StockCode, EntrustProp = first.EntrustProp, BusinessNum = 60, BusinessPrice = 10750, BusinessAmount = 645000,
+                OperatorNo = HsufContext.CurrOpeartor.OperatorNo, OpBranchNo = HsufContext.CurrOpeartor.OperatorBranch
+            }).IsError);
+            filled = Entrusts("T7", "!", '!', '!')[0];
+            Assert.Equal(('8', 100L, 10.65, 1065.0), (filled.EntrustStatus, filled.BusinessAmount, filled.BusinessPrice, filled.BusinessBalance));
 
             var second = entrusts[1];
             Assert.False(Run(_Context.CmdManger.CrdtOfferWriteBackCommand, new F8057_Request
