@@ -324,6 +324,7 @@ namespace CounterServer
             int[] indexes = Ids(req.CompactId).Select(id => CompactIndex(account, id)).ToArray();
             // 先在副本上结息，资金不足时账本不变
             var settled = indexes.Select(i => account.Compacts[i]).ToArray();
+            double repaid = 0;
             for (int k = 0; k < settled.Length; k++)
             {
                 ref COblelinCompactQueryRsp c = ref settled[k];
@@ -340,21 +341,18 @@ namespace CounterServer
                 {
                     c.FineRate = req.FineRate;
                 }
+                if (req.CrdtInterestMode == '1')
+                {
+                    repaid += c.RealCompactInterest;
+                    c.RepaidInterest += c.RealCompactInterest;
+                    c.RealCompactInterest = 0;
+                }
             }
-            if (req.CrdtInterestMode == '1')
+            if (repaid > account.Balance.EnableBalance)
             {
-                double repaid = settled.Sum(c => c.RealCompactInterest);
-                if (repaid > account.Balance.EnableBalance)
-                {
-                    throw new CounterException(2008, "可用资金不足以偿还利息" + repaid);
-                }
-                account.Balance.EnableBalance -= repaid;
-                for (int k = 0; k < settled.Length; k++)
-                {
-                    settled[k].RepaidInterest += settled[k].RealCompactInterest;
-                    settled[k].RealCompactInterest = 0;
-                }
+                throw new CounterException(2008, "可用资金不足以偿还利息" + repaid);
             }
+            account.Balance.EnableBalance -= repaid;
             for (int k = 0; k < settled.Length; k++)
             {
                 account.Compacts[indexes[k]] = settled[k];
@@ -524,12 +522,7 @@ namespace CounterServer
             {
                 // 余券划转委托撤单：未成交部分退回原余券记录
                 account.TransferCashgroups.TryGetValue(entrust.EntrustNo, out int cashgroupNo);
-                int index = SurplusIndex(account, entrust.ExchangeType, entrust.StockCode, cashgroupNo);
-                if (index < 0)
-                {
-                    throw new CounterException(2002, "余券记录不存在");
-                }
-                CollectionsMarshal.AsSpan(account.Surplus)[index].SurplusAmount += rest;
+                ShrinkSurplus(account, SurplusIndex(account, entrust.ExchangeType, entrust.StockCode, cashgroupNo), -rest);
             }
             entrust.EntrustStatus = '6';
             entrust.WithdrawAmount = rest;
