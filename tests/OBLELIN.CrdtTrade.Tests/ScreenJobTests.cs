@@ -192,6 +192,17 @@ namespace OBLELIN.CrdtTrade.Tests
             var transfers = Entrusts("T6", "R3", '1');
             Assert.Equal(new[] { 701 }, transfers.Select(e => e.EntrustNo));
 
+            // a counter that can't be reached leaves no half-made socket behind, so the next transfer connects anew
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int port = TcpUtils.TcpServerPort;
+            TcpUtils.TcpServerPort = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            ConnectHelper.TcpClient = null;
+            Assert.ThrowsAny<System.Exception>(ConnectHelper.TradeConnect);
+            TcpUtils.TcpServerPort = port;
+            Assert.Null(ConnectHelper.TcpClient);
+
             // ConnectHelper.TradeConnect sets Windows keep-alive values; on Linux the test connects the same socket plainly
             ConnectHelper.TcpClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             ConnectHelper.TcpClient.Connect(new IPEndPoint(IPAddress.Parse(TcpUtils.TcpServerIp), TcpUtils.TcpServerPort));

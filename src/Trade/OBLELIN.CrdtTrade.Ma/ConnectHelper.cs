@@ -43,6 +43,11 @@ namespace OBLELIN.CrdtTrade.Models
 			}
 			catch (Exception)
 			{
+				if (TcpClient != null)
+				{
+					TcpClient.Close();
+					TcpClient = null;
+				}
 				throw;
 			}
 		}
