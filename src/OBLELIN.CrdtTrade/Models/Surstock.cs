@@ -1,5 +1,4 @@
 using HSUCF.WPF.Core;
-using System.Runtime.CompilerServices;
 
 namespace OBLELIN.CrdtTrade.Models
 {
@@ -13,9 +12,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public string fund_account
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => fund_account); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => fund_account, value); }
         }
         /// <summary>
@@ -23,9 +20,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public string client_id
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => client_id); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => client_id, value); }
         }
         /// <summary>
@@ -33,9 +28,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public int branch_no
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => branch_no); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => branch_no, value); }
         }
         /// <summary>
@@ -43,9 +36,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public string exchange_type
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => exchange_type); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => exchange_type, value); }
         }
         /// <summary>
@@ -53,9 +44,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public string stock_account
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => stock_account); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => stock_account, value); }
         }
         /// <summary>
@@ -63,9 +52,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public string stock_code
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => stock_code); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => stock_code, value); }
         }
         /// <summary>
@@ -73,9 +60,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public string stock_name
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => stock_name); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => stock_name, value); }
         }
         /// <summary>
@@ -83,9 +68,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public string stock_type
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => stock_type); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => stock_type, value); }
         }
         /// <summary>
@@ -93,9 +76,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public string money_type
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => money_type); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => money_type, value); }
         }
         /// <summary>
@@ -103,9 +84,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public double begin_amount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => begin_amount); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => begin_amount, value); }
         }
         /// <summary>
@@ -113,9 +92,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public double current_amount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => current_amount); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => current_amount, value); }
         }
         /// <summary>
@@ -123,9 +100,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public double surplus_amount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => surplus_amount); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => surplus_amount, value); }
         }
         /// <summary>
@@ -133,9 +108,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public int cashgroup_no
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => cashgroup_no); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => cashgroup_no, value); }
         }
         /// <summary>
@@ -143,9 +116,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public int store_unit
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => store_unit); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => store_unit, value); }
         }
         /// <summary>
@@ -153,9 +124,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public int report_unit
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => report_unit); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => report_unit, value); }
         }
         /// <summary>
@@ -163,9 +132,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public int company_no
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => company_no); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => company_no, value); }
         }
         /// <summary>
@@ -173,9 +140,7 @@ namespace OBLELIN.CrdtTrade.Models
         /// </summary>
         public bool isChecked
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue(() => isChecked); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => isChecked, value); }
         }
 

@@ -1,6 +1,5 @@
 using HSUCF.WPF.Core;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using OBLELIN.CrdtTrade.Models;
 
 namespace OBLELIN.CrdtTrade.ViewModels
@@ -9,12 +8,10 @@ namespace OBLELIN.CrdtTrade.ViewModels
 	{
 		public CashGroup CashgroupNo
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return GetValue(() => CashgroupNo);
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				SetValue(() => CashgroupNo, value);
@@ -23,12 +20,10 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
 		public StkInfo stkInfo
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return GetValue(() => stkInfo);
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				SetValue(() => stkInfo, value);
@@ -37,12 +32,10 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
 		public PayoffType payoffType
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return GetValue(() => payoffType);
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				SetValue(() => payoffType, value);
@@ -51,12 +44,10 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
 		public double? EntrustBlance
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return GetValue(() => EntrustBlance);
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				SetValue(() => EntrustBlance, value);
@@ -65,12 +56,10 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
 		public long? EntrustAmount
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return GetValue(() => EntrustAmount);
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				SetValue(() => EntrustAmount, value);
@@ -79,12 +68,10 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
 		public double? EntrustPrice
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return GetValue(() => EntrustPrice);
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				SetValue(() => EntrustPrice, value);
@@ -93,13 +80,10 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
 		public string ExchangeType
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ClearData()
 		{
 			CashgroupNo = null;
@@ -110,7 +94,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
 			EntrustPrice = null;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool IsDataReady()
 		{
 			if (CashgroupNo != null && stkInfo != null && payoffType != null)

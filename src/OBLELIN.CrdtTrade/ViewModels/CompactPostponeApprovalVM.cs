@@ -1,7 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using HSUCF.WPF.Controls;
 using HSUCF.WPF.Core;
@@ -163,7 +162,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
         public ICommand PluginLoadedCommand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return new RelayCommand(
@@ -191,7 +189,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
         public ICommand QryCommand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return new RelayCommand(() => { QryData(); }, () =>
@@ -208,7 +205,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
         public ICommand CheckALLCommand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return new RelayCommand(() =>
@@ -241,7 +237,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
         public ICommand UnCheckCommand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return new RelayCommand(() =>
@@ -274,7 +269,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
         public ICommand ApplyTypeChangedCommand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return new RelayCommand(() =>
@@ -290,7 +284,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
         public ICommand PassCommand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return new RelayCommand(() => { Apply('2'); }, () =>
@@ -307,7 +300,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
         public ICommand UnPassCommand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return new RelayCommand(() => { Apply('3'); }, () =>
@@ -324,7 +316,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
         public ICommand LostFocusCommand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return new RelayCommand(CheckData); }
         }
 
@@ -332,7 +323,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
         #region 请求处理
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void QryData()
         {
             try
@@ -410,7 +400,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Q10710(int i = 0)
         {
             var action = i;
@@ -496,7 +485,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
                 });
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitCoreStatus()
         {
             CoreStatus_InfoShow = new ObservableCollection<NameValue>
@@ -507,7 +495,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
             CoreStatus = CoreStatus_InfoShow.FirstOrDefault();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Init()
         {
             ApplyTypes.Add(new ApplyItem() { ItemName = "合约默认展期期限", ItemType = '0' });
@@ -524,7 +511,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
             Visible = Visibility.Visible;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Apply(char CompactPostponeStatus)
         {
             string records = ",";
@@ -604,7 +590,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void F10706(string CompactIds, int ActionIn, char CompactPostponeStatus, int SerialNo = 0)
         {
             var _header = new TcpMsgHeader();
@@ -649,7 +634,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
             });
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void GetSysconfigData(int ConfigNo)
         {
             var _header = new TcpMsgHeader();
@@ -706,7 +690,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
                 });
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void CheckData()
         {
             if (Day > defaultTerm)

@@ -1,6 +1,5 @@
 using HSUCF.WPF.Core;
 using System.Linq.Expressions;
-using System.Runtime.CompilerServices;
 
 namespace OBLELIN.CrdtTrade.Sdk.Model
 {
@@ -8,11 +7,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
     {
     public string Status
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _status;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _status = value;
@@ -22,11 +19,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public int BranchNo
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _branchNo;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _branchNo = value;
@@ -36,11 +31,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public string ClientId
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _clientId;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _clientId = value;
@@ -50,11 +43,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public string ClientName
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _clientName;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _clientName = value;
@@ -64,11 +55,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public string FundAccount
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _fundAccount;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _fundAccount = value;
@@ -78,11 +67,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public char ProfitFlag
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _profitFlag;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _profitFlag = value;
@@ -92,11 +79,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public char OrganFlag
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _organFlag;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _organFlag = value;
@@ -106,11 +91,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public char AssetProp
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _assetProp;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _assetProp = value;
@@ -120,11 +103,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public string Password
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _password;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _password = value;
@@ -134,11 +115,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public char IdKind
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _idKind;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _idKind = value;
@@ -148,11 +127,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public string IdNo
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _idNo;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _idNo = value;
@@ -162,11 +139,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public char FundacctStatus
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _fundacctStatus;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _fundacctStatus = value;
@@ -176,11 +151,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public string EnEntrustWay
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _enEntrustWay;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _enEntrustWay = value;
@@ -190,11 +163,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public string ClientRights
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _clientRights;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _clientRights = value;
@@ -204,11 +175,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public ushort BfareKind
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _bfareKind;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _bfareKind = value;
@@ -218,11 +187,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public ushort HfareKind
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _hfareKind;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _hfareKind = value;
@@ -232,11 +199,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public ushort OfareKind
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _ofareKind;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _ofareKind = value;
@@ -246,11 +211,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public ushort ZfareKind
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _zfareKind;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _zfareKind = value;
@@ -260,11 +223,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public char LowfareFlag
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _lowfareFlag;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _lowfareFlag = value;
@@ -274,11 +235,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public ushort HkfareKind
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _hkfareKind;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _hkfareKind = value;
@@ -288,11 +247,9 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
 
     public char SingleThreadFlag
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get
               => _singleThreadFlag;
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set
               {
                  _singleThreadFlag = value;

@@ -1,6 +1,5 @@
 using HSUCF.WPF.Core;
 using System.Linq.Expressions;
-using System.Runtime.CompilerServices;
 
 namespace OBLELIN.CrdtTrade.Sdk.Model
 {
@@ -11,10 +10,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public string CompactID
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<string>(() => CompactID);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => CompactID, value);
         }
 
@@ -23,10 +20,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public string ExchangeID
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<string>(() => ExchangeID);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => ExchangeID, value);
         }
 
@@ -35,10 +30,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public string StockCode
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<string>(() => StockCode);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => StockCode, value);
         }
 
@@ -47,10 +40,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public string StockName
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<string>(() => StockName);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => StockName, value);
         }
 
@@ -59,10 +50,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public char CompactType
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<char>(() => CompactType);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => CompactType, value);
         }
 
@@ -71,10 +60,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public char CompactStatus
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<char>(() => CompactStatus);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => CompactStatus, value);
         }
 
@@ -83,10 +70,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public decimal YearRate
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<decimal>(() => YearRate);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => YearRate, value);
         }
 
@@ -95,10 +80,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public uint RetEndDate
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<uint>(() => RetEndDate);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => RetEndDate, value);
         }
 
@@ -107,10 +90,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public bool IsChecked
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<bool>(() => IsChecked);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => IsChecked, value);
         }
 
@@ -119,10 +100,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public string CompactIntegral
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<string>(() => CompactIntegral);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => CompactIntegral, value);
         }
 
@@ -131,10 +110,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public string FineIntegral
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<string>(() => FineIntegral);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => FineIntegral, value);
         }
 
@@ -143,10 +120,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public string CompactInterest
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<string>(() => CompactInterest);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => CompactInterest, value);
         }
 
@@ -155,10 +130,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public string RepaidInterest
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<string>(() => RepaidInterest);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => RepaidInterest, value);
         }
 
@@ -167,10 +140,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public string RealCompactInterest
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<string>(() => RealCompactInterest);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => RealCompactInterest, value);
         }
 
@@ -179,10 +150,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public double RealCompactAmount
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<double>(() => RealCompactAmount);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => RealCompactAmount, value);
         }
 
@@ -191,10 +160,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public string RealCompactBalance
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<string>(() => RealCompactBalance);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => RealCompactBalance, value);
         }
 
@@ -203,10 +170,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public string RealCompactFare
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<string>(() => RealCompactFare);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => RealCompactFare, value);
         }
 
@@ -215,10 +180,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public decimal FineRate
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<decimal>(() => FineRate);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => FineRate, value);
         }
 
@@ -227,10 +190,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public char CompactPostponeStatus
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<char>(() => CompactPostponeStatus);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => CompactPostponeStatus, value);
         }
     }

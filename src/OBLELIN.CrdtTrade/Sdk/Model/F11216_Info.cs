@@ -1,6 +1,5 @@
 using HSUCF.WPF.Core;
 using System.Linq.Expressions;
-using System.Runtime.CompilerServices;
 
 namespace OBLELIN.CrdtTrade.Sdk.Model
 {
@@ -11,10 +10,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public string StockCode
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<string>(() => StockCode);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => StockCode, value);
         }
 
@@ -23,10 +20,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public long BeginAmount
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<long>(() => BeginAmount);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => BeginAmount, value);
         }
 
@@ -35,10 +30,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public long CurrentAmount
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<long>(() => CurrentAmount);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => CurrentAmount, value);
         }
 
@@ -47,10 +40,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public long SurplusAmount
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<long>(() => SurplusAmount);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => SurplusAmount, value);
         }
 
@@ -59,10 +50,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public long CorrectAmount
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<long>(() => CorrectAmount);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => CorrectAmount, value);
         }
 
@@ -71,10 +60,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public int CashgroupNo
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<int>(() => CashgroupNo);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => CashgroupNo, value);
         }
 
@@ -83,10 +70,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public int RowCount
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<int>(() => RowCount);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => RowCount, value);
         }
 
@@ -95,10 +80,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Model
         /// </summary>
     public bool IsChecked
         {
-           [MethodImpl(MethodImplOptions.NoInlining)]
            get => GetValue<bool>(() => IsChecked);
 
-           [MethodImpl(MethodImplOptions.NoInlining)]
            set => SetValue(() => IsChecked, value);
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using HSUCF.WPF.Core;
-using System.Runtime.CompilerServices;
 using System.Linq.Expressions;
 
 namespace OBLELIN.CrdtTrade.Common.Sdk.Model
@@ -31,9 +30,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Model
         /// </summary>
         public int SessionNo
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _SessionNo; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _SessionNo = value;
                 this.RaisePropertyChanged(() => SessionNo);
             }
@@ -43,9 +40,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Model
         /// </summary>
         public char OpEntrustWay
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _OpEntrustWay; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _OpEntrustWay = value;
                 this.RaisePropertyChanged(() => OpEntrustWay);
             }
@@ -55,9 +50,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Model
         /// </summary>
         public string StrOpEntrustWay
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _StrOpEntrustWay; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _StrOpEntrustWay = value;
                 this.RaisePropertyChanged(() => StrOpEntrustWay);
             }
@@ -67,9 +60,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Model
         /// </summary>
         public char TradeFlag
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _TradeFlag; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _TradeFlag = value;
                 this.RaisePropertyChanged(() => TradeFlag);
             }
@@ -79,9 +70,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Model
         /// </summary>
         public UInt32 EntrustReference
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _EntrustReference; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _EntrustReference = value;
                 this.RaisePropertyChanged(() => EntrustReference);
             }
@@ -91,9 +80,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Model
         /// </summary>
         public int AccountIndex
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _AccountIndex; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _AccountIndex = value;
                 this.RaisePropertyChanged(() => AccountIndex);
             }
@@ -103,9 +90,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Model
         /// </summary>
         public string OpStation
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _OpStation; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _OpStation = value;
                 this.RaisePropertyChanged(() => OpStation);
             }
@@ -115,9 +100,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Model
         /// </summary>
         public char OnlineStatus
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _OnlineStatus; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _OnlineStatus = value;
             this.RaisePropertyChanged(() => OnlineStatus);
             }
@@ -127,9 +110,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Model
         /// </summary>
         public string OnlineStr
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _OnlineStr; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _OnlineStr = value;
                 this.RaisePropertyChanged(() => OnlineStr);
             }

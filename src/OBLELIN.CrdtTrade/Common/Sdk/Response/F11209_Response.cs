@@ -5,7 +5,6 @@ using HSUF.TCP.Core.Sdk;
 using HSUF.TCP.Core.Utility;
 using System.Runtime.InteropServices;
 using OBLELIN.CrdtTrade.Common.Sdk.Model;
-using System.Runtime.CompilerServices;
 
 namespace OBLELIN.CrdtTrade.Common.Sdk.Response
 {
@@ -37,9 +36,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Response
         /// </summary>
         public List<CrdtSessionData> InfoList
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _InfoList; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _InfoList = value; }
         }
 
@@ -52,7 +49,6 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Response
         /// 解析数据
         /// </summary>
         /// <param name="ar"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Parser(byte[] ar)
         {
             #region 解析结果标志
@@ -78,7 +74,6 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Response
         /// <param name="ar">数据包</param>
         /// <param name="count">业务头中应答个数</param>
         /// <returns>结果</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<CrdtSessionData> ReadData(byte[] ar, int count)
         {
             List<CrdtSessionData> list = new List<CrdtSessionData>();

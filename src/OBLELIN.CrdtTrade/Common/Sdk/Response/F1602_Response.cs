@@ -2,7 +2,6 @@ using HSUF.TCP.Core.Business.Model;
 using HSUF.TCP.Core.Sdk;
 using HSUF.TCP.Core.Utility;
 using OBLELIN.CrdtTrade.Common.Sdk.Model;
-using System.Runtime.CompilerServices;
 
 namespace OBLELIN.CrdtTrade.Common.Sdk.Response
 {
@@ -23,9 +22,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Response
         /// </summary>
         public F1602_Response F1602Response
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _F1602Response; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _F1602Response = value; }
         }
         /// <summary>
@@ -33,9 +30,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Response
         /// </summary>
         public TcpMsgHeader Info
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _Info; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _Info = value; }
         }
 
@@ -47,7 +42,6 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Response
         /// 解析数据
         /// </summary>
         /// <param name="ar"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Parser(byte[] ar)
         {
             StructUtil.BytesToStruct<TcpMsgHeader>(ar);

@@ -1,7 +1,6 @@
 using HSUF.TCP.Core.Sdk;
 using HSUF.TCP.Core.Utility;
 using OBLELIN.CrdtTrade.Common.Sdk.Model;
-using System.Runtime.CompilerServices;
 
 namespace OBLELIN.CrdtTrade.Common.Sdk.Response
 {
@@ -18,9 +17,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Response
         /// </summary>
         public F8057_Response F8057Response
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _F8057Response; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _F8057Response = value; }
         }
         /// <summary>
@@ -28,9 +25,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Response
         /// </summary>
         public CrdtOfferWriteBack Info
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _Info; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _Info = value; }
         }
 
@@ -42,7 +37,6 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Response
         /// 解析数据
         /// </summary>
         /// <param name="ar"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Parser(byte[] ar)
         {
             #region 解析结果标志
