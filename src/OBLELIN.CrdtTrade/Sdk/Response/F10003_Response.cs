@@ -56,14 +56,14 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
                 throw new ArgumentOutOfRangeException("count");
             }
             int dataLength = Marshal.SizeOf(typeof(Sysconfig)) * count;
-            IntPtr pConfigXXXListBuffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(Sysconfig)) * count);
-            Marshal.Copy(ar, 0, (IntPtr)pConfigXXXListBuffer, (int)dataLength);
-            IntPtr currentPtr = pConfigXXXListBuffer;
+            IntPtr buffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(Sysconfig)) * count);
+            Marshal.Copy(ar, 0, buffer, dataLength);
+            IntPtr currentPtr = buffer;
             for (int i = 0; i < count; i++)
             {
-                Sysconfig item = (Sysconfig)Marshal.PtrToStructure((System.IntPtr)pConfigXXXListBuffer, typeof(Sysconfig));
+                Sysconfig item = (Sysconfig)Marshal.PtrToStructure(buffer, typeof(Sysconfig));
                 listSysconfig.Add(item);
-                pConfigXXXListBuffer = new IntPtr(pConfigXXXListBuffer.ToInt64() + Marshal.SizeOf(typeof(Sysconfig)));
+                buffer = new IntPtr(buffer.ToInt64() + Marshal.SizeOf(typeof(Sysconfig)));
             }
             Marshal.FreeHGlobal(currentPtr);
             return listSysconfig;

@@ -26,7 +26,6 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
         }
         public override void Parser(byte[] ar)
         {
-            TcpMsgHeader htm = StructUtil.BytesToStruct<TcpMsgHeader>(ar);
             SetIsErrorAndErrorMessage(ar);
             F10701Response = this;
         }

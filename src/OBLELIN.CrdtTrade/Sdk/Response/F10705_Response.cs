@@ -44,13 +44,13 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
                 throw new ArgumentOutOfRangeException("count");
             }
             int dataLength = Marshal.SizeOf(typeof(COblelinCompactApplyRsp)) * count;
-            IntPtr pConfigXXXListBuffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(COblelinCompactApplyRsp)) * count);
-            Marshal.Copy(ar, 0, (IntPtr)pConfigXXXListBuffer, (int)dataLength);
-            IntPtr currentPtr = pConfigXXXListBuffer;
+            IntPtr buffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(COblelinCompactApplyRsp)) * count);
+            Marshal.Copy(ar, 0, buffer, dataLength);
+            IntPtr currentPtr = buffer;
             for (int i = 0; i < count; i++)
             {
-                info = (COblelinCompactApplyRsp)Marshal.PtrToStructure((System.IntPtr)pConfigXXXListBuffer, typeof(COblelinCompactApplyRsp));
-                pConfigXXXListBuffer = new IntPtr(pConfigXXXListBuffer.ToInt64() + Marshal.SizeOf(typeof(COblelinCompactApplyRsp)));
+                info = (COblelinCompactApplyRsp)Marshal.PtrToStructure(buffer, typeof(COblelinCompactApplyRsp));
+                buffer = new IntPtr(buffer.ToInt64() + Marshal.SizeOf(typeof(COblelinCompactApplyRsp)));
             }
             Marshal.FreeHGlobal(currentPtr);
             return info;

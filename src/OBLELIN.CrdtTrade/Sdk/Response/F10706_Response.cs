@@ -31,7 +31,6 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
         }
         public override void Parser(byte[] ar)
         {
-            var msgHeader = StructUtil.BytesToStruct<TcpMsgHeader>(ar);
             base.SetIsErrorAndErrorMessage(ar);
             F10706Response = this;
         }

@@ -2,7 +2,6 @@ using HSUF.TCP.Core.Sdk;
 using HSUF.TCP.Core.Utility;
 using System;
 using System.Collections.Generic;
-using System.Text;
 using System.Runtime.InteropServices;
 using HSUF.TCP.Core.Business.Model;
 using OBLELIN.CrdtTrade.Sdk.Model;
@@ -27,16 +26,10 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
         public override void Parser(byte[] ar)
         {
             SetIsErrorAndErrorMessage(ar);
-            if (IsError)
+            if (!IsError)
             {
-                TcpError htm = StructUtil.BytesToStruct<TcpError>(ar);
-            }
-            else
-            {
-                TcpMsgHeader htm = StructUtil.BytesToStruct<TcpMsgHeader>(ar);
                 byte[] bizContent = FilterMsgHeader(ar);
                 BizRspHeader bizRspHeader = StructUtil.BytesToStruct<BizRspHeader>(bizContent);
-                int model_len = Marshal.SizeOf(typeof(COblelinCompactQueryRsp));
                 byte[] arBizData = FilterBizHeader<BizRspHeader>(bizContent, bizRspHeader);
                 List<COblelinCompactQueryRsp> list = ReadData(arBizData, bizRspHeader.uResponseStructCount);
                 ResponseCount = bizRspHeader.uResponseStructCount;
@@ -58,7 +51,6 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
             {
                 throw new ArgumentOutOfRangeException("count");
             }
-            string strr = Encoding.Default.GetString(ar);
             List<COblelinCompactQueryRsp> modelList = new List<COblelinCompactQueryRsp>();
             int responseSize = Marshal.SizeOf(typeof(COblelinCompactQueryRsp)) * count;
             IntPtr buffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(COblelinCompactQueryRsp)) * count);

@@ -4,7 +4,6 @@ using HSUF.TCP.Core.Utility;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using System.Text;
 using OBLELIN.CrdtTrade.Sdk.Model;
 
 namespace OBLELIN.CrdtTrade.Sdk.Response
@@ -41,16 +40,10 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
         public override void Parser(byte[] ar)
         {
             base.SetIsErrorAndErrorMessage(ar);
-            if (IsError)
+            if (!IsError)
             {
-                var error = StructUtil.BytesToStruct<TcpError>(ar);
-            }
-            else
-            {
-                var msgHeader = StructUtil.BytesToStruct<TcpMsgHeader>(ar);
                 byte[] bizData = base.FilterMsgHeader(ar);
                 var bizHeader = StructUtil.BytesToStruct<BizRspHeader>(bizData);
-                var datasize = Marshal.SizeOf(typeof(COblelinTradeFundRealQueryRsp));
                 byte[] bizBody = base.FilterBizHeader<BizRspHeader>(bizData, bizHeader);
                 var list = ReadData(bizBody, bizHeader.uResponseStructCount);
                 ResponseCount = bizHeader.uResponseStructCount;
@@ -62,21 +55,20 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
         }
         public List<COblelinTradeFundRealQueryRsp> ReadData(byte[] ar, int count)
         {
-            string astr = Encoding.Default.GetString(ar);
             List<COblelinTradeFundRealQueryRsp> listRsp = new List<COblelinTradeFundRealQueryRsp>();
             if (count < 0 || count > ar.Length / Marshal.SizeOf(typeof(COblelinTradeFundRealQueryRsp)))
             {
                 throw new ArgumentOutOfRangeException("count");
             }
             int dataLength = Marshal.SizeOf(typeof(COblelinTradeFundRealQueryRsp)) * count;
-            IntPtr pConfigXXXListBuffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(COblelinTradeFundRealQueryRsp)) * count);
-            Marshal.Copy(ar, 0, (IntPtr)pConfigXXXListBuffer, (int)dataLength);
-            IntPtr currentPtr = pConfigXXXListBuffer;
+            IntPtr buffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(COblelinTradeFundRealQueryRsp)) * count);
+            Marshal.Copy(ar, 0, buffer, dataLength);
+            IntPtr currentPtr = buffer;
             for (int i = 0; i < count; i++)
             {
-                COblelinTradeFundRealQueryRsp item = (COblelinTradeFundRealQueryRsp)Marshal.PtrToStructure((System.IntPtr)pConfigXXXListBuffer, typeof(COblelinTradeFundRealQueryRsp));
+                COblelinTradeFundRealQueryRsp item = (COblelinTradeFundRealQueryRsp)Marshal.PtrToStructure(buffer, typeof(COblelinTradeFundRealQueryRsp));
                 listRsp.Add(item);
-                pConfigXXXListBuffer = new IntPtr(pConfigXXXListBuffer.ToInt64() + Marshal.SizeOf(typeof(COblelinTradeFundRealQueryRsp)));
+                buffer = new IntPtr(buffer.ToInt64() + Marshal.SizeOf(typeof(COblelinTradeFundRealQueryRsp)));
             }
             Marshal.FreeHGlobal(currentPtr);
             return listRsp;

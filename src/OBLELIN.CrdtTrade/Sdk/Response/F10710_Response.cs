@@ -4,7 +4,6 @@ using HSUF.TCP.Core.Utility;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using System.Text;
 using OBLELIN.CrdtTrade.Sdk.Model;
 
 namespace OBLELIN.CrdtTrade.Sdk.Response
@@ -37,16 +36,10 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
         public override void Parser(byte[] ar)
         {
             base.SetIsErrorAndErrorMessage(ar);
-            if (IsError)
+            if (!IsError)
             {
-                var error = StructUtil.BytesToStruct<TcpError>(ar);
-            }
-            else
-            {
-                var msgHeader = StructUtil.BytesToStruct<TcpMsgHeader>(ar);
                 byte[] bizData = base.FilterMsgHeader(ar);
                 var bizHeader = StructUtil.BytesToStruct<BizRspHeader>(bizData);
-                var datasize = Marshal.SizeOf(typeof(CCompactApplyQueryRsp));
                 byte[] bizBody = base.FilterBizHeader<BizRspHeader>(bizData, bizHeader);
                 var list = ReadData(bizBody, bizHeader.uResponseStructCount);
                 ResponseCount = bizHeader.uResponseStructCount;
@@ -58,21 +51,20 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
         }
         public List<CCompactApplyQueryRsp> ReadData(byte[] ar, int count)
         {
-            string astr = Encoding.Default.GetString(ar);
             List<CCompactApplyQueryRsp> listRsp = new List<CCompactApplyQueryRsp>();
             if (count < 0 || count > ar.Length / Marshal.SizeOf(typeof(CCompactApplyQueryRsp)))
             {
                 throw new ArgumentOutOfRangeException("count");
             }
             int dataLength = Marshal.SizeOf(typeof(CCompactApplyQueryRsp)) * count;
-            IntPtr pConfigXXXListBuffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(CCompactApplyQueryRsp)) * count);
-            Marshal.Copy(ar, 0, (IntPtr)pConfigXXXListBuffer, (int)dataLength);
-            IntPtr currentPtr = pConfigXXXListBuffer;
+            IntPtr buffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(CCompactApplyQueryRsp)) * count);
+            Marshal.Copy(ar, 0, buffer, dataLength);
+            IntPtr currentPtr = buffer;
             for (int i = 0; i < count; i++)
             {
-                CCompactApplyQueryRsp item = (CCompactApplyQueryRsp)Marshal.PtrToStructure((System.IntPtr)pConfigXXXListBuffer, typeof(CCompactApplyQueryRsp));
+                CCompactApplyQueryRsp item = (CCompactApplyQueryRsp)Marshal.PtrToStructure(buffer, typeof(CCompactApplyQueryRsp));
                 listRsp.Add(item);
-                pConfigXXXListBuffer = new IntPtr(pConfigXXXListBuffer.ToInt64() + Marshal.SizeOf(typeof(CCompactApplyQueryRsp)));
+                buffer = new IntPtr(buffer.ToInt64() + Marshal.SizeOf(typeof(CCompactApplyQueryRsp)));
             }
             Marshal.FreeHGlobal(currentPtr);
             return listRsp;

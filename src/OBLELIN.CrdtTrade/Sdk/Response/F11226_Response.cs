@@ -2,7 +2,6 @@ using HSUF.TCP.Core.Sdk;
 using HSUF.TCP.Core.Utility;
 using System;
 using System.Collections.Generic;
-using System.Text;
 using System.Runtime.InteropServices;
 using HSUF.TCP.Core.Business.Model;
 using OBLELIN.CrdtTrade.Sdk.Model;
@@ -33,10 +32,8 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
             }
             else 
             {
-                TcpMsgHeader htm = StructUtil.BytesToStruct<TcpMsgHeader>(ar);
                 byte[] bizContent = FilterMsgHeader(ar);
                 BizRspHeader bizRspHeader = StructUtil.BytesToStruct<BizRspHeader>(bizContent);
-                int model_len = Marshal.SizeOf(typeof(COblelinQrySurStockRsq));
                 byte[] arBizData = FilterBizHeader<BizRspHeader>(bizContent, bizRspHeader);
                 List<COblelinQrySurStockRsq> list = ReadData(arBizData, bizRspHeader.uResponseStructCount);
                 ResponseCount = bizRspHeader.uResponseStructCount;
@@ -57,7 +54,6 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
             {
                 throw new ArgumentOutOfRangeException("count");
             }
-            string strr = Encoding.Default.GetString(ar);
             List<COblelinQrySurStockRsq> modelList = new List<COblelinQrySurStockRsq>();
             int responseSize = Marshal.SizeOf(typeof(COblelinQrySurStockRsq)) * count;
             IntPtr buffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(COblelinQrySurStockRsq)) * count);

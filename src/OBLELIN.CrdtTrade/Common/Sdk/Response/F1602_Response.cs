@@ -44,7 +44,6 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Response
         /// <param name="ar"></param>
         public override void Parser(byte[] ar)
         {
-            StructUtil.BytesToStruct<TcpMsgHeader>(ar);
             SetIsErrorAndErrorMessage(ar);
             F1602Response = this;
         }
