@@ -100,13 +100,11 @@ namespace OBLELIN.CrdtTrade.ViewModels
 			{
 				if (EntrustPrice.HasValue)
 				{
-					int? actionIn = payoffType.ActionIn;
-					if (actionIn.GetValueOrDefault() == 0 && actionIn.HasValue && EntrustBlance.HasValue)
+					if (payoffType.ActionIn == 0 && EntrustBlance.HasValue)
 					{
 						return true;
 					}
-					actionIn = payoffType.ActionIn;
-					if (actionIn.GetValueOrDefault() == 1 && actionIn.HasValue && EntrustAmount.HasValue)
+					if (payoffType.ActionIn == 1 && EntrustAmount.HasValue)
 					{
 						return true;
 					}

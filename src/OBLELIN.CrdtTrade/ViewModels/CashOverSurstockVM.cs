@@ -142,16 +142,16 @@ namespace OBLELIN.CrdtTrade.ViewModels
         private readonly UInt16 _funcNoCashOver = 10703; // 余券现金了结
 
         ushort m_nPageSize = 50;
-        string str1;
-        string str2;
+        string _balanceFormat;
+        string _priceFormat;
         #endregion
         #region 构造函数、初始化
         public CashOverSurstockVM()
         {
             ViewSurstockList = new ObservableCollection<SurstockInfo>();
             ConstsSettings.GetConstsSettings();
-            str1 = "{0:F" + ConstsSettings.BalanceDigit + "}";
-            str2 = "{0:F" + ConstsSettings.PriceDigit + "}"; 
+            _balanceFormat = "{0:F" + ConstsSettings.BalanceDigit + "}";
+            _priceFormat = "{0:F" + ConstsSettings.PriceDigit + "}"; 
 
         }
 
@@ -256,7 +256,7 @@ namespace OBLELIN.CrdtTrade.ViewModels
                     FundAccount = FundAccount.Trim();
                 }
 
-                RequestSurplusOpenDate();
+                RequestSurplusClientInfo();
                 RequestSurplusBalance(0);
                 RequestSurplusData(1);
                 // 分页数据
@@ -453,7 +453,7 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
                 foreach (COblelinTradeFundRealQueryRsp data in wr.Result.InfoList)
                 {
-                    EnableBalance = string.Format(str1, data.CashEnableBalance);
+                    EnableBalance = string.Format(_balanceFormat, data.CashEnableBalance);
                     break;
                 }
             });
@@ -582,7 +582,7 @@ namespace OBLELIN.CrdtTrade.ViewModels
             
         }
 
-        private void RequestSurplusOpenDate()
+        private void RequestSurplusClientInfo()
         {
             TcpMsgHeader MsgHeader = new TcpMsgHeader
             {

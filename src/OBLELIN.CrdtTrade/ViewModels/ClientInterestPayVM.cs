@@ -20,9 +20,9 @@ namespace OBLELIN.CrdtTrade.ViewModels
 {
     public class ClientInterestPayVM : UfcViewModel
     {
-        private readonly ushort nfuncno = 10708;  //合约持仓查询
-        private readonly ushort nfuncno2 = 10704; //合约结息
-        private CbItem NItem = new CbItem { ItemName = "重置罚息利率", ItemType = '2' };
+        private readonly ushort queryFuncNo = 10708;  //合约持仓查询
+        private readonly ushort payInterestFuncNo = 10704; //合约结息
+        private CbItem resetFineRateItem = new CbItem { ItemName = "重置罚息利率", ItemType = '2' };
         public string FundAccount
         {
             get { return GetValue(() => FundAccount); }
@@ -286,7 +286,7 @@ namespace OBLELIN.CrdtTrade.ViewModels
         {
             TcpMsgHeader header = new TcpMsgHeader
             {
-                uFuncNo = nfuncno,
+                uFuncNo = queryFuncNo,
                 uMsgType = Convert.ToByte(CoreStatus.Value)
             };
             if (CoreStatus.Value == "34")
@@ -464,7 +464,7 @@ namespace OBLELIN.CrdtTrade.ViewModels
             bool ResultBool = true;
             TcpMsgHeader header = new TcpMsgHeader
             {
-                uFuncNo = nfuncno2,
+                uFuncNo = payInterestFuncNo,
                 uMsgType = Convert.ToByte(CoreStatus.Value)
             };
             if (CoreStatus.Value == "34")
@@ -513,16 +513,16 @@ namespace OBLELIN.CrdtTrade.ViewModels
         {
             if (CbType.ItemType == '1')
             {
-                if (CbRateSet.Contains(NItem) == false)
+                if (CbRateSet.Contains(resetFineRateItem) == false)
                 {
-                    CbRateSet.Add(NItem);
+                    CbRateSet.Add(resetFineRateItem);
                 }
             }
             else
             {
-                if (CbRateSet.Contains(NItem))
+                if (CbRateSet.Contains(resetFineRateItem))
                 {
-                    CbRateSet.Remove(NItem);
+                    CbRateSet.Remove(resetFineRateItem);
                 }
             }
             VisiFineRate = Visibility.Collapsed;

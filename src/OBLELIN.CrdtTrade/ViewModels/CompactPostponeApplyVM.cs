@@ -197,9 +197,8 @@ namespace OBLELIN.CrdtTrade.ViewModels
         /// <summary>
         /// 获取合约信息
         /// </summary>
-        void GetF10708_InfoList(int i = 0)
+        void GetF10708_InfoList(int TotalAction = 0)
         {
-            int TotalAction = i;
             TcpMsgHeader header = new TcpMsgHeader
             {
                 uFuncNo = QueryfuncNo,

@@ -400,10 +400,8 @@ namespace OBLELIN.CrdtTrade.ViewModels
             }
         }
 
-        private void Q10710(int i = 0)
+        private void Q10710(int action = 0)
         {
-            var action = i;
-
             var _header = new TcpMsgHeader();
             _header.uFuncNo = queryFuncNo;
             _header.uMsgType = Convert.ToByte(CoreStatus.Value);

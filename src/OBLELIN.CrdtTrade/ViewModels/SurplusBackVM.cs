@@ -174,9 +174,9 @@ namespace OBLELIN.CrdtTrade.ViewModels
         {
             get
             {
-                return new RelayCommand<SurplusBackView>(i =>
+                return new RelayCommand<SurplusBackView>(loadedView =>
                 {
-                    this.view = i;
+                    this.view = loadedView;
                     this.InitData();
                 });
             }
@@ -264,7 +264,7 @@ namespace OBLELIN.CrdtTrade.ViewModels
         /// <summary>
         /// 查询余券信息
         /// </summary>
-        private void QuerySurplus(int i = 0)
+        private void QuerySurplus(int action = 0)
         {
             TcpMsgHeader header = new TcpMsgHeader() { uFuncNo = surplusQryFuncNo, uMsgType = Convert.ToByte(CoreStatus.Value) };
             if (CoreStatus.Value == "34")
@@ -278,12 +278,12 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
             BizReqHeader BizReq = new BizReqHeader()
             {
-                szPositionSequenceNumber = (uint)((CurrIndex - 1) * pageSize),
+                szPositionSequenceNumber = (CurrIndex - 1) * pageSize,
                 uRequestNumber = pageSize
 
             };
             _Context.CmdManger.F10707InfoCommand.ExecuteSync(new F10707_Request() { header = header, BizReq = BizReq, 
-                FundAccount = FundAccount,TotalAction=i },
+                FundAccount = FundAccount,TotalAction=action },
                 wr =>
             {
                 if (wr.Result.IsError)
@@ -302,7 +302,7 @@ namespace OBLELIN.CrdtTrade.ViewModels
                 else
                 {
 
-                    if (i == 1)
+                    if (action == 1)
                     {
                         TotalCount = wr.Result.InfoList.FirstOrDefault().RowCount;
                         return;
@@ -352,18 +352,18 @@ namespace OBLELIN.CrdtTrade.ViewModels
         /// </summary>
         private void TransferChecked()
         {
-            bool istrue = true;
+            bool allTransferred = true;
             foreach (var item in F10707_InfoShow)
             {
                 if (item.IsChecked == true)
                 {
                     if (!SurplusTransfer(item))
                     {
-                        istrue = false;
+                        allTransferred = false;
                     }
                 }
             }
-            if (istrue)
+            if (allTransferred)
             {
                 HsMessageBox.Show((Window)this.CurrentWindow, "余券划转成功", true);
             }
@@ -419,11 +419,11 @@ namespace OBLELIN.CrdtTrade.ViewModels
                 request.LoginReq.HSUserStationInfo = HsufContext.CurrOpeartor.OpStation;
             }
 
-            byte[] array = request.CommonStructToBytes();
-            int num = 0;
+            byte[] requestBytes = request.CommonStructToBytes();
+            int receiveCount = 0;
             try
             {
-                ConnectHelper.TcpClient.Send(array);
+                ConnectHelper.TcpClient.Send(requestBytes);
                 TcpMsgHeader head;
                 do
                 {
@@ -433,8 +433,8 @@ namespace OBLELIN.CrdtTrade.ViewModels
                     {
                         break;
                     }
-                    num++;
-                } while (10 != num);
+                    receiveCount++;
+                } while (10 != receiveCount);
 
                 head = StructUtil.BytesToStruct<TcpMsgHeader>(bytes);
                 if (128 == head.uMsgType)
@@ -479,22 +479,22 @@ namespace OBLELIN.CrdtTrade.ViewModels
                 request.LoginReq.HSUserStationInfo = HsufContext.CurrOpeartor.OpStation;
             }
 
-            byte[] array = request.CommonStructToBytes();
-            int num = 0;
+            byte[] requestBytes = request.CommonStructToBytes();
+            int receiveCount = 0;
             try
             {
-                ConnectHelper.TcpClient.Send(array);
+                ConnectHelper.TcpClient.Send(requestBytes);
                 TcpMsgHeader head;
                 do
                 {
                     ConnectHelper.TcpClient.Receive(bytes, bytes.Length, SocketFlags.None);
-                    uint num2 = StructUtil.BytesToStruct<TcpMsgHeader>(bytes).uFuncNo;
-                    if (1101 == num2)
+                    uint uFuncNo = StructUtil.BytesToStruct<TcpMsgHeader>(bytes).uFuncNo;
+                    if (1101 == uFuncNo)
                     {
                         break;
                     }
-                    num++;
-                } while (10 != num);
+                    receiveCount++;
+                } while (10 != receiveCount);
 
                 head = StructUtil.BytesToStruct<TcpMsgHeader>(bytes);
                 if (128 == head.uMsgType)
@@ -539,23 +539,23 @@ namespace OBLELIN.CrdtTrade.ViewModels
             request.OperatorNo = HsufContext.CurrOpeartor.OperatorNo == null ? " " : HsufContext.CurrOpeartor.OperatorNo;
             request.OpBranchNo = HsufContext.CurrOpeartor.OperatorBranch;
 
-            byte[] array = request.CommonStructToBytes();
-            int num = 0;
+            byte[] requestBytes = request.CommonStructToBytes();
+            int receiveCount = 0;
             try
             {
-                ConnectHelper.TcpClient.Send(array);
+                ConnectHelper.TcpClient.Send(requestBytes);
                 TcpMsgHeader head;
-                uint num2;
+                uint uFuncNo;
                 do
                 {
                     ConnectHelper.TcpClient.Receive(bytes, bytes.Length, SocketFlags.None);
-                    num2 = StructUtil.BytesToStruct<TcpMsgHeader>(bytes).uFuncNo;
-                    if (10701 == num2)
+                    uFuncNo = StructUtil.BytesToStruct<TcpMsgHeader>(bytes).uFuncNo;
+                    if (surplusTransferFuncNo == uFuncNo)
                     {
                         break;
                     }
-                    num++;
-                } while (10 != num);
+                    receiveCount++;
+                } while (10 != receiveCount);
 
                 head = StructUtil.BytesToStruct<TcpMsgHeader>(bytes);
                 if (128 == head.uMsgType)
@@ -806,23 +806,23 @@ namespace OBLELIN.CrdtTrade.ViewModels
             request.Data.OrderRef = "0";
 
 
-            byte[] array = request.CommonStructToBytes();
-            int num = 0;
+            byte[] requestBytes = request.CommonStructToBytes();
+            int receiveCount = 0;
             try
             {
-                ConnectHelper.TcpClient.Send(array);
+                ConnectHelper.TcpClient.Send(requestBytes);
                 TcpMsgHeader head;
-                uint num2;
+                uint uFuncNo;
                 do
                 {
                     ConnectHelper.TcpClient.Receive(bytes, bytes.Length, SocketFlags.None);
-                    num2 = StructUtil.BytesToStruct<TcpMsgHeader>(bytes).uFuncNo;
-                    if (1602 == num2)
+                    uFuncNo = StructUtil.BytesToStruct<TcpMsgHeader>(bytes).uFuncNo;
+                    if (withdrawFuncNo == uFuncNo)
                     {
                         break;
                     }
-                    num++;
-                } while (10 != num);
+                    receiveCount++;
+                } while (10 != receiveCount);
 
                 head = StructUtil.BytesToStruct<TcpMsgHeader>(bytes);
                 if (128 == head.uMsgType)
@@ -855,9 +855,9 @@ namespace OBLELIN.CrdtTrade.ViewModels
         {
             get
             {
-                return new RelayCommand<bool>(i =>
+                return new RelayCommand<bool>(isChecked =>
                 {
-                    if (i)
+                    if (isChecked)
                     {
                         foreach (var item in F10707_InfoShow)
                         {
@@ -873,7 +873,7 @@ namespace OBLELIN.CrdtTrade.ViewModels
                             item.IsChecked = false;
                         }
                     }
-                },i=>
+                },isChecked=>
                 {
                     if (F10707_InfoShow != null && F10707_InfoShow.Count > 0)
                     {
