@@ -32,8 +32,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                     query =>
                     { 
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F11226Response; 
-                        return r; 
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F11226Response;
                     });
             }
         }
@@ -47,8 +46,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                     query =>
                     {
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F10707Response;
-                        return r;
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F10707Response;
                     });
             }
         }
@@ -62,8 +60,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                     query =>
                     { 
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F10701Response; 
-                        return r; 
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F10701Response;
                     });
             }
         }
@@ -74,8 +71,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                 return new TcpWorkCommand<F10507_Request, F10507_Response>(
                     query => {
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F10507Response; 
-                        return r;
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F10507Response;
                 });
             }
         }
@@ -89,8 +85,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                     query =>
                     { 
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F10708Response; 
-                        return r; 
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F10708Response;
                     });
             }
         }
@@ -104,8 +99,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                     query =>
                     {
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F10702Response; 
-                        return r;
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F10702Response;
                     });
             }
         }
@@ -119,8 +113,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                     query =>
                     { 
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F10709Response; 
-                        return r; 
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F10709Response;
                     });
             }
         }
@@ -134,8 +127,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                     query =>
                     { 
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F10704Response; 
-                        return r; 
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F10704Response;
                     });
             }
         }
@@ -146,8 +138,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                 return new TcpWorkCommand<F10703_Request, F10703_Response>(
                     query => {
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F10703Response; 
-                        return r; 
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F10703Response;
                 });
             }
         }
@@ -158,8 +149,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                 return new TcpWorkCommand<F10710_Request, F10710_Response>(
                     query => {
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F10710Response; 
-                        return r; 
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F10710Response;
                 });
             }
         }
@@ -173,8 +163,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                     query =>
                     { 
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F10706Response; 
-                        return r; 
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F10706Response;
                     });
             }
         }
@@ -188,8 +177,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                     query =>
                     { 
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F10705Response; 
-                        return r; 
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F10705Response;
                     });
             }
         }
@@ -207,8 +195,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                     query =>
                     {
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 20).F10003Response;
-                        return r;
+                        return this.tcpApiHandler.Execute(query, timeout, 20).F10003Response;
                     });
             }
         }
@@ -222,8 +209,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                     query =>
                     {
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F11205Response;
-                        return r;
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F11205Response;
                     });
             }
         }
@@ -237,8 +223,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                     query =>
                     {
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F11209Response;
-                        return r;
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F11209Response;
                     });
             }
         }
@@ -255,8 +240,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                     query =>
                     {
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F8055Response;
-                        return r;
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F8055Response;
                     });
             }
         }
@@ -269,8 +253,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                     query =>
                     {
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F8056Response;
-                        return r;
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F8056Response;
                     });
             }
         }
@@ -283,8 +266,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Command
                     query =>
                     {
                         query.header.uMsgLen = StructUtil.EncryptionLength(query);
-                        var r = this.tcpApiHandler.Execute(query, timeout, 10).F8057Response;
-                        return r;
+                        return this.tcpApiHandler.Execute(query, timeout, 10).F8057Response;
                     });
             }
         }
