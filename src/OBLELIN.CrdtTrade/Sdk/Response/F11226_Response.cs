@@ -26,11 +26,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
         public override void Parser(byte[] ar)
         {
             SetIsErrorAndErrorMessage(ar);
-            if (IsError)
-            {
-                TcpError htm = StructUtil.BytesToStruct<TcpError>(ar);
-            }
-            else 
+            if (!IsError)
             {
                 byte[] bizContent = FilterMsgHeader(ar);
                 BizRspHeader bizRspHeader = StructUtil.BytesToStruct<BizRspHeader>(bizContent);
