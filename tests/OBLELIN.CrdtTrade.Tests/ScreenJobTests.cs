@@ -45,7 +45,9 @@ namespace OBLELIN.CrdtTrade.Tests
                 ActionIn = 0, EntrustPrice = 10.5, EntrustBalance = 6300, EntrustAmount = 0,
                 OperatorNo = HsufContext.CurrOpeartor.OperatorNo, OpBranchNo = HsufContext.CurrOpeartor.OperatorBranch
             };
-            Assert.False(Run(_Context.CmdManger.F10702InfoCommand, cashOver).IsError);
+            var repaid = Run(_Context.CmdManger.F10702InfoCommand, cashOver);
+            Assert.False(repaid.IsError);
+            Assert.Equal((10702u, (byte)128), (repaid.Info.uFuncNo, repaid.Info.uMsgType));
 
             // 600 repaid on the normal-source compacts, the one due first (S2: 500) first
             var after = Compacts("T1", '1').ToDictionary(c => c.CompactID, c => c.RealCompactAmount);
@@ -75,6 +77,7 @@ namespace OBLELIN.CrdtTrade.Tests
             });
 
             Assert.False(rsp.IsError, rsp.ErrorMessage);
+            Assert.Equal((10703u, (byte)128), (rsp.Info.uFuncNo, rsp.Info.uMsgType));
             Assert.Equal(new long[] { 180, 50 }, Surplus("T2").Select(s => s.SurplusAmount));
         }
 
@@ -88,7 +91,9 @@ namespace OBLELIN.CrdtTrade.Tests
                 CrdtInterestType = '1', FineRate = 0.12,
                 OperatorNo = HsufContext.CurrOpeartor.OperatorNo, OpBranchNo = HsufContext.CurrOpeartor.OperatorBranch
             };
-            Assert.False(Run(_Context.CmdManger.F10704InfoCommand, pay).IsError);
+            var settled = Run(_Context.CmdManger.F10704InfoCommand, pay);
+            Assert.False(settled.IsError);
+            Assert.Equal((10704u, (byte)128), (settled.Info.uFuncNo, settled.Info.uMsgType));
 
             // 仅结息不偿还: 36000 × 0.08 / 360 + 3600 × 0.1 / 360 = 9 more owed, no cash taken
             var i1 = Compacts("T3").Single(c => c.CompactID == "I1");
@@ -157,6 +162,7 @@ namespace OBLELIN.CrdtTrade.Tests
             };
             var rsp = Run(_Context.CmdManger.F10706InfoCommand, pass);
             Assert.False(rsp.IsError, rsp.ErrorMessage);
+            Assert.Equal((10706u, (byte)128), (rsp.Info.uFuncNo, rsp.Info.uMsgType));
             var passed = Run(_Context.CmdManger.F10710InfoCommand, query).InfoList.First();
             Assert.Equal(('2', 20270701u), (passed.CompactApplyStatus, passed.RetEndDate));
 

@@ -26,6 +26,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
         }
         public override void Parser(byte[] ar)
         {
+            Info = StructUtil.BytesToStruct<TcpMsgHeader>(ar);
             SetIsErrorAndErrorMessage(ar);
             F10701Response = this;
         }

@@ -29,6 +29,7 @@ namespace OBLELIN.CrdtTrade.Sdk.Response
         }
         public override void Parser(byte[] ar)
         {
+            Info = StructUtil.BytesToStruct<TcpMsgHeader>(ar);
             base.SetIsErrorAndErrorMessage(ar);
             F10702Response = this;
         }

@@ -44,6 +44,7 @@ namespace OBLELIN.CrdtTrade.Common.Sdk.Response
         /// <param name="ar"></param>
         public override void Parser(byte[] ar)
         {
+            Info = StructUtil.BytesToStruct<TcpMsgHeader>(ar);
             SetIsErrorAndErrorMessage(ar);
             F1602Response = this;
         }
