@@ -513,6 +513,7 @@ namespace OBLELIN.CrdtTrade.ViewModels
         {
             string records = ",";
             int count = 0;
+            bool allPassed = true;
 
             if (IsCustomer)
             {
@@ -539,7 +540,7 @@ namespace OBLELIN.CrdtTrade.ViewModels
                     {
                         if (x.IsChecked)
                         {
-                            F10706(x.CompactId, 1, CompactPostponeStatus, x.SerialNo);
+                            allPassed &= F10706(x.CompactId, 1, CompactPostponeStatus, x.SerialNo);
 
                             records = ",";
                             count = 0;
@@ -557,7 +558,7 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
                             if (count >= 49)
                             {
-                                F10706(records, 0, CompactPostponeStatus, 0);
+                                allPassed &= F10706(records, 0, CompactPostponeStatus, 0);
 
                                 records = ",";
                                 count = 0;
@@ -567,14 +568,17 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
                     if (count > 0)
                     {
-                        F10706(records, 0, CompactPostponeStatus, 0);
+                        allPassed &= F10706(records, 0, CompactPostponeStatus, 0);
 
                         records = ",";
                         count = 0;
                     }
                 }
 
-                HsMessageBox.Show("展期审批已提交完毕!");
+                if (allPassed)
+                {
+                    HsMessageBox.Show("展期审批已提交完毕!");
+                }
             }
             catch (Exception ex)
             {
@@ -588,7 +592,7 @@ namespace OBLELIN.CrdtTrade.ViewModels
             }
         }
 
-        private void F10706(string CompactIds, int ActionIn, char CompactPostponeStatus, int SerialNo = 0)
+        private bool F10706(string CompactIds, int ActionIn, char CompactPostponeStatus, int SerialNo = 0)
         {
             var _header = new TcpMsgHeader();
             _header.uFuncNo = approveFuncNo;
@@ -616,10 +620,12 @@ namespace OBLELIN.CrdtTrade.ViewModels
                 OpBranchNo = HsufContext.CurrOpeartor.OperatorBranch
             };
 
+            bool passed = true;
             command.ExecuteSync(_req, wr =>
             {
                 if (wr.Result.IsError)
                 {
+                    passed = false;
                     if (wr.Result.ErrorNo == 0)
                     {
                         HsMessageBox.Show(@"应答异常！", true);
@@ -630,6 +636,7 @@ namespace OBLELIN.CrdtTrade.ViewModels
                     }
                 }
             });
+            return passed;
         }
 
         public void GetSysconfigData(int ConfigNo)
@@ -690,9 +697,9 @@ namespace OBLELIN.CrdtTrade.ViewModels
 
         public void CheckData()
         {
-            if (Day > defaultTerm)
+            if (Day > defaultTerm && HsMessageBox.Show("该期限已超出系统配置合约时间期限，是否继续?", "询问", MessageBoxButton.YesNo) == MessageBoxResult.No)
             {
-                HsMessageBox.Show("该期限已超出系统配置合约时间期限，是否继续?", "询问", MessageBoxButton.YesNo);
+                Day = defaultTerm;
             }
         }
         #endregion
