@@ -915,12 +915,12 @@ namespace OBLELIN.CrdtTrade.ViewModels
                 ViewCompactList = ReloadCompacts(
                     RequestInfo.debitType, RequestInfo.stkInfo);
 
+                ClosePrice = 0.0;
+
                 if (RequestInfo.stkInfo != null)
                 {
-                    ClosePrice = 0.0;
+                    ClosePrice = RequestInfo.stkInfo.ClosePrice;
                 }
-
-                ClosePrice = 0.0;
             }
         }
 
