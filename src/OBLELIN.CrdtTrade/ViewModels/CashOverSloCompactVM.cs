@@ -915,8 +915,6 @@ namespace OBLELIN.CrdtTrade.ViewModels
                 ViewCompactList = ReloadCompacts(
                     RequestInfo.debitType, RequestInfo.stkInfo);
 
-                ClosePrice = 0.0;
-
                 if (RequestInfo.stkInfo != null)
                 {
                     ClosePrice = RequestInfo.stkInfo.ClosePrice;
